@@ -1,0 +1,4 @@
+public enum DotType {
+    COMMON_DOT,
+    START_DOT
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SoundGame : MonoBehaviour {
+    public AudioClip clickSound;
+    public AudioClip swipeSound;
+    public AudioClip suggestSound;
+}

@@ -1,0 +1,7 @@
+// Stands in for the Unity engine's UnityEngine.AudioClip: a clip is only its name.
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+    }
+}
