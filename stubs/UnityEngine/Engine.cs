@@ -62,11 +62,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Awake for every component under obj that is active in the hierarchy and not yet awake.
+        /// Awake for every component under obj that is in the scene, active in the hierarchy and not
+        /// yet awake.
         /// </summary>
         internal static void Wake(GameObject obj)
         {
-            if (!obj.activeInHierarchy)
+            if (!obj.activeInHierarchy || !objects.Contains(obj))
                 return;
             foreach (Component component in obj.components.ToArray())
             {

@@ -29,8 +29,8 @@ namespace UnityEngine
 
         public static void DestroyImmediate(GameObject obj)
         {
-            obj.transform.SetParent(null);
             Engine.Remove(obj);
+            obj.transform.SetParent(null);
         }
 
         /// <summary>
