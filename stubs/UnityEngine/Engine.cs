@@ -1,7 +1,6 @@
 // Stands in for the Unity engine: the scene of loaded objects and its player loop. Engine.RunFrames and
 // Engine.ClearScene are the stand-in's own host API, not Unity's.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
