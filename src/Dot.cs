@@ -52,13 +52,18 @@ public class Dot : MonoBehaviour {
     //===========EVENT===========//
     void CheckTurnOnNode(EventInfo info)
     {
-        if (info.eventInteger["xCoor"] == coor.x && info.eventInteger["yCoor"] == coor.y)
+        if (IsThisDot(info))
             TurnOnNode(info.eventInteger["xLastNode"], info.eventInteger["yLastNode"]);
     }
     void CheckTurnOffNode(EventInfo info)
     {
-        if (info.eventInteger["xCoor"] == coor.x && info.eventInteger["yCoor"] == coor.y)
+        if (IsThisDot(info))
             TurnOffNode();
+    }
+
+    bool IsThisDot(EventInfo info)
+    {
+        return info.eventInteger["xCoor"] == coor.x && info.eventInteger["yCoor"] == coor.y;
     }
 
     EventInfo CoorInfo()
