@@ -141,10 +141,15 @@ public class Program {
             }
             Console.WriteLine(row);
         }
-        string path = "path:";
+        Console.WriteLine("path: " + PathText(level));
+    }
+
+    public static string PathText(Level level)
+    {
+        List<string> path = new List<string>();
         foreach (Coordinator c in level.path)
-            path += " " + c.x + "," + c.y;
-        Console.WriteLine(path);
+            path.Add(c.x + "," + c.y);
+        return string.Join(" ", path);
     }
 
     public static Dot FindDot(Level level, int x, int y)

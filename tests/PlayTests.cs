@@ -17,14 +17,6 @@ public class PlayTests {
         return output.ToString();
     }
 
-    static string Path(Level level)
-    {
-        string path = "";
-        foreach (Coordinator c in level.path)
-            path += c.x + "," + c.y + " ";
-        return path.Trim();
-    }
-
     static bool IsOn(Level level, int x, int y)
     {
         return Program.FindDot(level, x, y).isOn;
@@ -47,14 +39,14 @@ public class PlayTests {
         Level level = Program.BuildScene(new[] { "1", "3x3@0,0" });
         Assert.Contains("sound: click", Play(level, "1,0"));
         Play(level, "2,0");
-        Assert.Equal("0,0 1,0 2,0", Path(level));
+        Assert.Equal("0,0 1,0 2,0", Program.PathText(level));
         Assert.Equal(new Coordinator(1, 0), Program.FindDot(level, 2, 0).lastNode);
 
         Play(level, "2,2");
-        Assert.Equal("0,0 1,0 2,0", Path(level));
+        Assert.Equal("0,0 1,0 2,0", Program.PathText(level));
 
         Play(level, "0,0");
-        Assert.Equal("0,0", Path(level));
+        Assert.Equal("0,0", Program.PathText(level));
         Assert.False(IsOn(level, 1, 0) || IsOn(level, 2, 0));
     }
 
@@ -63,11 +55,11 @@ public class PlayTests {
     {
         Level level = Program.BuildScene(new[] { "1", "3x3@0,0" });
         Play(level, "0,0 1,0 2,0 2,1");
-        Assert.Equal("0,0 1,0 2,0 2,1", Path(level));
+        Assert.Equal("0,0 1,0 2,0 2,1", Program.PathText(level));
         Assert.True(IsOn(level, 2, 1));
 
         Assert.Contains("sound: swipe", Play(level, "2,1 2,0"));
-        Assert.Equal("0,0 1,0 2,0", Path(level));
+        Assert.Equal("0,0 1,0 2,0", Program.PathText(level));
         Assert.False(IsOn(level, 2, 1));
     }
 
