@@ -38,15 +38,13 @@ public class Suggestion : MonoBehaviour
 
         foreach (Dot dot in allDots)
         {
-            Coordinator tempCoor = dot.coor;
-
             if (dot.dotType == DotType.COMMON_DOT)
             {
-                dot.possibleMoves = FindAllPossibleMovesOfNode(tempCoor);
+                dot.possibleMoves = FindAllPossibleMovesOfNode(dot.coor);
             }
             else if (dot.dotType == DotType.START_DOT)
             {
-                dot.possibleMoves = FindAllPossibleMovesOfNode(tempCoor);
+                dot.possibleMoves = FindAllPossibleMovesOfNode(dot.coor);
                 tempPath.Add(dot);
             }
         }
@@ -94,8 +92,7 @@ public class Suggestion : MonoBehaviour
         {
             if (dot.dotType == DotType.COMMON_DOT || dot.dotType == DotType.START_DOT)
             {
-                Coordinator tempCoor = dot.coor;
-                if (tempCoor.x == coor.x && tempCoor.y == coor.y)
+                if (dot.coor.x == coor.x && dot.coor.y == coor.y)
                 {
                     return dot;
                 }
