@@ -116,11 +116,8 @@ public class Suggestion : MonoBehaviour
         Queue<List<Dot>> pathQueue = new Queue<List<Dot>>();
         pathQueue.Enqueue(tempPath);
 
-        double numCheck = 0;
         while (pathQueue.Count != 0)
         {
-            numCheck++;
-
             //1. create new path
             tempPath = pathQueue.Dequeue();
 
